@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs, played by typed commands.
+// The game, played by typed commands.
 public class GameTests
 {
     public GameTests() => Scenes.Play();
